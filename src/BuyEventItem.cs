@@ -95,7 +95,7 @@ public class BuyEventItem : MonoBehaviour
                 if (CacheGame.GetTotalCoin() >= buyResourceRequire)
                 {
                     // is event -> add resource to data
-                    ZaltebexCacheGame.AddEventResources(eventName, targetItemAmount);
+                    ZaltebexCacheGame.AddRemoveEventResources(eventName, targetItemAmount, true);
 
                     // The cost is passed as a negative amount, so AddCoinTop deducts it.
                     SkyGameKit.Singleton<PanelCoinGem>.Instance.AddCoinTop(-buyResourceRequire, "Event", "unknown");
@@ -117,7 +117,7 @@ public class BuyEventItem : MonoBehaviour
                 if (CacheGame.GetTotalGem() >= buyResourceRequire)
                 {
                     // is event -> add resource to data
-                    ZaltebexCacheGame.AddEventResources(eventName, targetItemAmount);
+                    ZaltebexCacheGame.AddRemoveEventResources(eventName, targetItemAmount, true);
 
                     SkyGameKit.Singleton<PanelCoinGem>.Instance.AddGemTop(-buyResourceRequire, "Event", "unknown");
 

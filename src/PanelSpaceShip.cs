@@ -200,7 +200,7 @@ public class PanelSpaceShip : Singleton<PanelSpaceShip>
 		CacheGame.SetCurrentLevel(0);
 		CacheGame.SetSpaceShipUserTry(2);
 		this.LoadLevelTryPlane();
-		GameContex.modeGamePlay = GameContex.ModeGamePlay.TryPlane;
+		GameContext.modeGamePlay = GameContext.ModeGamePlay.TryPlane;
 	}
 
 	public void Btn_TryPlanet3()
@@ -209,7 +209,7 @@ public class PanelSpaceShip : Singleton<PanelSpaceShip>
 		CacheGame.SetCurrentLevel(0);
 		CacheGame.SetSpaceShipUserTry(3);
 		this.LoadLevelTryPlane();
-		GameContex.modeGamePlay = GameContex.ModeGamePlay.TryPlane;
+		GameContext.modeGamePlay = GameContext.ModeGamePlay.TryPlane;
 	}
 
 	public void Btn_TryPlanet4Noel()
@@ -218,7 +218,7 @@ public class PanelSpaceShip : Singleton<PanelSpaceShip>
 		CacheGame.SetCurrentLevel(0);
 		CacheGame.SetSpaceShipUserTry(4);
 		this.LoadLevelTryPlane();
-		GameContex.modeGamePlay = GameContex.ModeGamePlay.TryPlane;
+		GameContext.modeGamePlay = GameContext.ModeGamePlay.TryPlane;
 	}
 
 	public void Btn_TryPlanet5Noel()
@@ -227,7 +227,7 @@ public class PanelSpaceShip : Singleton<PanelSpaceShip>
 		CacheGame.SetCurrentLevel(0);
 		CacheGame.SetSpaceShipUserTry(5);
 		this.LoadLevelTryPlane();
-		GameContex.modeGamePlay = GameContex.ModeGamePlay.TryPlane;
+		GameContext.modeGamePlay = GameContext.ModeGamePlay.TryPlane;
 	}
 
 	private void LoadLevelTryPlane()
@@ -254,7 +254,7 @@ public class PanelSpaceShip : Singleton<PanelSpaceShip>
 		SoundManager.PlayClickButton();
 		if (CacheGame.GetTotalCoin() >= 10000)
 		{
-			Singleton<DontDestroyManager>.Instance.AddCoinTop(-10000);
+			Singleton<PanelCoinGem>.Instance.AddCoinTop(-10000);
 			CacheGame.SetSpaceShipIsUnlocked(2, 1);
 			CacheGame.SetSpaceShipUserSelected(2);
 			CacheGame.SetPurchasedStarterPack(1);
@@ -299,7 +299,7 @@ public class PanelSpaceShip : Singleton<PanelSpaceShip>
 		SoundManager.PlayClickButton();
 		if (CacheGame.GetTotalCoin() >= 50000)
 		{
-			Singleton<DontDestroyManager>.Instance.AddCoinTop(-50000);
+			Singleton<PanelCoinGem>.Instance.AddCoinTop(-50000);
 			CacheGame.SetSpaceShipIsUnlocked(4, 1);
 			CacheGame.SetSpaceShipUserSelected(4);
 			if (SceneManager.GetActiveScene().name == "Home")
@@ -394,7 +394,7 @@ public class PanelSpaceShip : Singleton<PanelSpaceShip>
 		switch (product.Name)
 		{
 		case "inapp_plane3_v2":
-			GameContex.TrackAppflyerPurchase("Product_inapp_plane3", 20.0, "USD");
+			GameContext.TrackAppflyerPurchase("Product_inapp_plane3", 20.0, "USD");
 			CacheGame.SetSpaceShipIsUnlocked(3, 1);
 			CacheGame.SetSpaceShipUserSelected(3);
 			if (SceneManager.GetActiveScene().name == "Home")
@@ -411,7 +411,7 @@ public class PanelSpaceShip : Singleton<PanelSpaceShip>
 			});
 			break;
 		case "inapp_plane_noel":
-			GameContex.TrackAppflyerPurchase("Product_inapp_plane_noel", 10.0, "USD");
+			GameContext.TrackAppflyerPurchase("Product_inapp_plane_noel", 10.0, "USD");
 			CacheGame.SetSpaceShipIsUnlocked(5, 1);
 			CacheGame.SetSpaceShipUserSelected(5);
 			if (SceneManager.GetActiveScene().name == "Home")
@@ -443,7 +443,7 @@ public class PanelSpaceShip : Singleton<PanelSpaceShip>
 			ftest = x;
 		}, 1f, 0.56f).SetUpdate(true).OnComplete(delegate
 		{
-			Singleton<DontDestroyManager>.Instance.ShowTextNotifiClickButton(text, true, 1.8f, 0.1f);
+			Singleton<PopupManagerDortalor>.Instance.ShowTextNotifiToast(text, true, 1.8f, 0.1f);
 		});
 	}
 }

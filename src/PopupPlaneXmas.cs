@@ -94,7 +94,7 @@ public class PopupPlaneXmas : MonoBehaviour
         // short players are sent to the coin purchase popup instead.
         if (CacheGame.GetTotalCoin() >= 50000)
         {
-            DontDestroyManager.Instance.AddCoinTop(-50000);
+            PanelCoinGem.Instance.AddCoinTop(-50000);
 
             CacheGame.SetSpaceShipIsUnlocked(4, 1);
             CacheGame.SetSpaceShipUserSelected(4);
@@ -205,7 +205,7 @@ public class PopupPlaneXmas : MonoBehaviour
             // Only the holiday product is handled; completions for other products are ignored
             // here.
             case "inapp_plane_noel":
-                GameContex.TrackAppflyerPurchase("Product_inapp_plane_noel", 10, "USD");
+                GameContext.TrackAppflyerPurchase("Product_inapp_plane_noel", 10, "USD");
 
                 CacheGame.SetSpaceShipIsUnlocked(5, 1);
                 CacheGame.SetSpaceShipUserSelected(5);
@@ -238,7 +238,7 @@ public class PopupPlaneXmas : MonoBehaviour
         // time so it still fires if the game is paused.
         DOTween.To(() => ftest, x => ftest = x, 1f, 0.56f).SetUpdate(true).OnComplete(() =>
         {
-            DontDestroyManager.Instance.ShowTextNotifiClickButton(text, true, 1.8f, 0.1f);
+            PopupManagerDortalor.Instance.ShowTextNotifiToast(text, true, 1.8f, 0.1f);
         });
     }
    

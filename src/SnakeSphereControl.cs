@@ -49,6 +49,11 @@ public class SnakeSphereControl : EnemyAction2017
 		path = M_SplineMove.pathContainer;
 	}
 
+	void Update()
+	{
+		MoveTail();
+	}
+
 	void MoveHead()
 	{
 		

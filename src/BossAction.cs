@@ -1,0 +1,6 @@
+public class BossAction : EnemyData
+{
+    public virtual void Restart()
+    {
+    }
+}

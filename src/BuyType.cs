@@ -1,0 +1,6 @@
+public enum BuyType
+{
+    Gold,
+    Gem,
+    Dollar
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class CheckEnemyInScene : MonoBehaviour
+{
+    public bool enemyInScreen;
+
+    private void OnBecameVisible()
+    {
+        enemyInScreen = true;
+    }
+
+    private void OnBecameInvisible()
+    {
+        enemyInScreen = false;
+    }
+}

@@ -1,0 +1,3 @@
+public class EnemyAction2017 : EnemyData
+{
+}

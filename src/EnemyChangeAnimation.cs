@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class EnemyChangeAnimation : MonoBehaviour
+{
+    public void ChangeAnim_Atk_Step1()
+    {
+        GetComponentInParent<MeteorController>().Shoot();
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemyHPbar : MonoBehaviour
+{
+    public Transform baseEnemyTransIns;
+}

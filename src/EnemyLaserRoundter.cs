@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class EnemyLaserRoundter : MonoBehaviour
+{
+    public void StopShootLaserWhenDie()
+    {
+        StopAllCoroutines();
+        gameObject.SetActive(false);
+    }
+}

@@ -1,0 +1,7 @@
+public static class EventName
+{
+    public enum LiveScore
+    {
+        LoadListRoom
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace GameSDK.CrossPromotion
+{
+    public class Item
+    {
+        public string id;
+        public Sprite image;
+        public string link;
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+namespace GameSDK.CrossPromotion
+{
+    public class ItemContainer
+    {
+        public Sprite image;
+        public UnityAction btnAction;
+    }
+}

@@ -1,0 +1,7 @@
+namespace GameSDK.CrossPromotion
+{
+    public enum LoadDataStatus
+    {
+        Success
+    }
+}

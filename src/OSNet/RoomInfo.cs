@@ -1,0 +1,6 @@
+namespace OSNet
+{
+    public class RoomInfo
+    {
+    }
+}

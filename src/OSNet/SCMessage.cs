@@ -1,0 +1,9 @@
+namespace OSNet
+{
+    public abstract class SCMessage
+    {
+        public abstract string GetEvent();
+
+        public abstract void OnData();
+    }
+}

@@ -1,0 +1,9 @@
+public enum Rank
+{
+    C = 1,
+    B,
+    A,
+    S,
+    SS,
+    SSS
+}

@@ -1,0 +1,7 @@
+namespace SgkCore
+{
+    public enum EventItemType
+    {
+        XMas_2018
+    }
+}

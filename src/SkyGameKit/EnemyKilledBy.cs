@@ -1,0 +1,9 @@
+namespace SkyGameKit
+{
+    public enum EnemyKilledBy
+    {
+        Player,
+        Server,
+        DeadZone
+    }
+}

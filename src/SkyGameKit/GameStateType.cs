@@ -1,0 +1,7 @@
+namespace SkyGameKit
+{
+    public enum GameStateType
+    {
+        Playing
+    }
+}

@@ -1,0 +1,7 @@
+namespace SkyGameKit
+{
+    public class LevelManagerCore : SgkSingleton<LevelManagerCore>
+    {
+        public GameStateType GameState;
+    }
+}

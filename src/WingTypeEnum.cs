@@ -1,0 +1,7 @@
+public enum WingTypeEnum
+{
+    None,
+    WingOfJustice,
+    WingOfRedemption,
+    WingOfResolution
+}
