@@ -129,7 +129,7 @@ namespace UnityEngine
             coroutine.wakeFrame = frameCount + 1;
         }
 
-        internal static void Frame(float seconds)
+        internal static void Frame(float seconds, Action packages)
         {
             frameCount++;
             Time.deltaTime = seconds;
@@ -146,6 +146,7 @@ namespace UnityEngine
                     Call(behaviour, "Update");
                 }
             }
+            packages();
             foreach (Coroutine coroutine in coroutines.ToArray())
             {
                 if (!coroutine.done && frameCount >= coroutine.wakeFrame && Time.time + 0.0001f >= coroutine.wakeTime)
