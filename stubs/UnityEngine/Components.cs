@@ -124,7 +124,7 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        private static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
         public static int GetInt(string key, int defaultValue = 0)
         {
