@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using GameSDK.CrossPromotion;
 using Mp.Pvp;
 using StandIn;
 using UnityEngine;
@@ -14,11 +16,15 @@ public abstract class GameTest : IDisposable
         Host.Clear();
         GameContext.modeGamePlay = GameContext.ModeGamePlay.Campaign;
         CachePvp.sCVersionConfig = new SCVersionConfig();
+        foreach (FieldInfo handlers in typeof(CrossPromotion).GetFields(BindingFlags.NonPublic | BindingFlags.Static).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
+        {
+            handlers.SetValue(null, null);
+        }
     }
 
     public void Dispose()
     {
-        Assert.DoesNotContain(Host.Log, line => line.StartsWith("Exception"));
+        Assert.DoesNotContain(Host.Log, line => line.StartsWith("Exception") || line.StartsWith("Error: Coroutine"));
     }
 
     protected static T Find<T>(string name)
