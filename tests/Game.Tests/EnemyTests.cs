@@ -86,6 +86,10 @@ public class EnemyTests : GameTest
     public void OncePerLifeActionsRunOnceUntilDeathResetsThem()
     {
         MeteorController meteor = Meteor();
+        meteor.gameObject.SendMessage("OnBecameVisible");
+        meteor.ShootLoop(5f);
+        meteor.ShootLoop(5f);
+        Assert.Equal(1, Bullets());
         meteor.newSpeed = 0;
         meteor.ChangeSpeed();
         Assert.Contains("Error: Chua truyen` newSpeed vao` turn manager", Host.Log);
