@@ -83,12 +83,6 @@ namespace UnityEngine
             Engine.objects.Remove(go);
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            Transform source = original is GameObject go ? go.transform : ((Component)(Object)original).transform;
-            return Instantiate(original, source.position, source.rotation);
-        }
-
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
