@@ -170,10 +170,8 @@ public static class Menu
     {
         GameObject root = Group("Pvp");
         Build.Add<NetManager>(root, "NetManager");
-        GameObject toast = Build.Obj(root, "PvpToast", active: false);
         GameObject forceUpdate = Build.Obj(root, "ForceUpdatePopup", active: false);
-        Build.Add<PopupManager>(root, "PopupManager").Set("toast", toast).Set("lToast", Build.Add<UILabel>(toast, "PvpToastText"))
-            .Set("popupRegister", Build.Obj(root, "RegisterPopup", active: false)).Set("popupForceUpdate", forceUpdate)
+        Build.Add<PopupManager>(root, "PopupManager").Set("popupRegister", Build.Obj(root, "RegisterPopup", active: false)).Set("popupForceUpdate", forceUpdate)
             .Set("maintainNotice", Build.Obj(forceUpdate, "MaintainNotice")).Set("popupRanking", Build.Obj(root, "RankingPopup", active: false));
         Build.Add<UIButtonRenvomex>(root, "MenuButtons");
         root.SetActive(true);

@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class PopupManager : DorleNoGame.Tools.PersistentSingleton<PopupManager>
 {
-    [SerializeField] private GameObject toast;
-    [SerializeField] private UILabel lToast;
     [SerializeField] private GameObject popupRegister;
     [SerializeField] private GameObject popupForceUpdate;
     [SerializeField] private GameObject maintainNotice;
@@ -11,8 +9,7 @@ public class PopupManager : DorleNoGame.Tools.PersistentSingleton<PopupManager>
 
     public void ShowToast(string text)
     {
-        lToast.text = text;
-        toast.SetActive(true);
+        SkyGameKit.Singleton<PopupManagerDortalor>.Instance.ShowTextNotifiToast(text);
     }
 
     public void ShowRegisterPopup(string from)

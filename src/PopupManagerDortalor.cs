@@ -18,6 +18,7 @@ public class PopupManagerDortalor : Singleton<PopupManagerDortalor>
     {
         lToast.text = text;
         toast.SetActive(true);
+        StopAllCoroutines();
         this.Delay(timeShow, () => toast.SetActive(false));
     }
 

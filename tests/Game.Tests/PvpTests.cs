@@ -32,11 +32,16 @@ public class PvpTests : GameTest
         UIButtonRenvomex buttons = Find<UIButtonRenvomex>("MenuButtons");
         Save("MaxLevelNormal", CachePvp.RequireLevelPlayerInfo);
         buttons.ButtonRanking();
-        Assert.Equal("Unlocks after level 5", Text("PvpToastText"));
+        Assert.Equal("Unlocks after level 5", Text("ToastText"));
+        Host.Run(1f);
         Save("MaxLevelNormal", CachePvp.RequireLevelPlayerInfo + 1);
         PvpServer.Disconnect();
         buttons.ButtonRanking();
-        Assert.Equal("Cannot connect to the server", Text("PvpToastText"));
+        Assert.Equal("Cannot connect to the server", Text("ToastText"));
+        Host.Run(1.7f);
+        Assert.True(Shown("Toast"));
+        Host.Run(0.2f);
+        Assert.False(Shown("Toast"));
         Assert.DoesNotContain("Analytics click_button button=Ranking", Host.Log);
         Build.Add<OSNet.NetManager>(Build.Find("Pvp"), "Reconnected");
         buttons.ButtonRanking();
