@@ -8,6 +8,11 @@ public static class HangarValue
         { "Candy", "icon_candy" }
     };
 
+    private static readonly Dictionary<EventItemType, string> eventItemNames = new Dictionary<EventItemType, string>
+    {
+        { EventItemType.XMas_2018, "Candy" }
+    };
+
     public static readonly Dictionary<BuyType, string> BuyResourceSpriteName = new Dictionary<BuyType, string>
     {
         { BuyType.Gold, "icon_coin" },
@@ -24,7 +29,7 @@ public static class HangarValue
 
     public static string EventItemName(EventItemType type)
     {
-        return "Candy";
+        return eventItemNames[type];
     }
 
     public static string SkillNames(int number)
