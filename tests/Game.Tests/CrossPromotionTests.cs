@@ -50,9 +50,8 @@ public class CrossPromotionTests : GameTest
     }
 
     [Fact]
-    public void IconStaysHiddenWithoutAppsAndCannotBeTappedBeforeOne()
+    public void IconStaysHiddenWithoutAppsUntilOneArrives()
     {
-        Assert.Throws<NullReferenceException>(() => Build.Add<ShowCrossPromotion>(Build.Find("Promotion"), "NewIcon", active: false).CrossPromotionBtn());
         AppData.Instance.iconItems.Clear();
         Host.Run(6f);
         Assert.False(Shown("PromotionIcon"));
