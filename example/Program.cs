@@ -13,6 +13,7 @@ using UnityEngine.UI;
 public static class Program
 {
     private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy;
+    private static readonly string[] messages = { "OnTriggerEnter2D", "OnBecameVisible", "OnBecameInvisible" };
     private static Dictionary<string, string> state = new Dictionary<string, string>();
     private static int logged;
 
@@ -74,11 +75,11 @@ public static class Program
     private static void Call(string name, string method, string[] args)
     {
         GameObject go = Build.Find(name);
-        IEnumerable<object> targets = go == null ? new object[] { null } : Components(go).Cast<object>().Append(go);
+        IEnumerable<object> targets = go == null ? new object[] { null } : Components(go).OrderBy(c => c.GetType().Assembly != typeof(MainScene).Assembly).Cast<object>().Append(go);
         foreach (object target in targets)
         {
             Type type = target == null ? typeof(MainScene).Assembly.GetTypes().First(t => t.Name == name) : target.GetType();
-            foreach (MethodInfo info in type.GetMethods(Members).Where(m => m.Name == method))
+            foreach (MethodInfo info in type.GetMethods(Members).Where(m => m.Name == method && Callable(m)))
             {
                 ParameterInfo[] parameters = info.GetParameters();
                 if (args.Length <= parameters.Length && parameters.Skip(args.Length).All(p => p.IsOptional))
@@ -99,6 +100,12 @@ public static class Program
             }
         }
         throw new MissingMethodException(name, method);
+    }
+
+    private static bool Callable(MethodInfo method)
+    {
+        bool reached = method.IsPublic ? method.Name != "SendMessage" && method.Name != "StartCoroutine" : messages.Contains(method.Name);
+        return reached && (!method.IsStatic || method.ReturnType != typeof(void));
     }
 
     private static IEnumerable<Component> Components(GameObject go)
