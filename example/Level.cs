@@ -142,6 +142,7 @@ public static class Level
         prefab.AddComponent<splineMove>().speed = 2;
         MeteorController meteor = prefab.AddComponent<MeteorController>();
         meteor.maxHP = 100;
+        meteor.currentHP = 100;
         meteor.score = 50;
         meteor.ID = "Meteor";
         meteor.timeActionPause = 1;

@@ -67,7 +67,8 @@ public class EnemyTests : GameTest
         GameContext.modeGamePlay = mode;
         Save("DifficultCampaign", difficulty);
         Save("ValueLevelModifiServer1", levelFactor);
-        Assert.Equal(hp, Meteor().maxHP);
+        MeteorController meteor = Meteor();
+        Assert.Equal((hp, hp), (meteor.maxHP, meteor.currentHP));
     }
 
     [Fact]
