@@ -75,7 +75,7 @@ public static class Program
     private static void Call(string name, string method, string[] args)
     {
         GameObject go = Build.Find(name);
-        IEnumerable<object> targets = go == null ? new object[] { null } : Components(go).OrderBy(c => c.GetType().Assembly != typeof(MainScene).Assembly).Cast<object>().Append(go);
+        IEnumerable<object> targets = go == null ? new object[] { null } : Components(go).Cast<object>().Append(go);
         foreach (object target in targets)
         {
             Type type = target == null ? typeof(MainScene).Assembly.GetTypes().First(t => t.Name == name) : target.GetType();
@@ -110,7 +110,7 @@ public static class Program
 
     private static IEnumerable<Component> Components(GameObject go)
     {
-        return go.components.Where(c => !(c is Transform));
+        return go.components.Where(c => !(c is Transform)).OrderBy(c => c.GetType().Assembly != typeof(MainScene).Assembly);
     }
 
     private static object Parse(string text, Type type)
