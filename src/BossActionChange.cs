@@ -43,6 +43,8 @@ public class BossActionChange : BossAction
     public override void Restart()
     {
         base.Restart();
+        phase = 0;
+        dem = 0;
     }
     public override void Die(EnemyKilledBy type = EnemyKilledBy.Player)
     {
@@ -112,8 +114,9 @@ public class BossActionChange : BossAction
         }
     }
     /// <summary>
-    /// Hides both skill effect sets and cancels every coroutine on this component, including loops
-    /// and pending skill shots, before picking override or normal actions for the current phase.
+    /// Hides both skill effect sets, cancels every coroutine on this component, including loops
+    /// and pending skill shots, and restarts the override count before picking override or normal
+    /// actions for the current phase.
     /// </summary>
     public void StartBossAction()
     {
@@ -129,6 +132,7 @@ public class BossActionChange : BossAction
             particle.gameObject.SetActive(false);
         }
         StopAllCoroutines();
+        dem = 0;
         int phase = GetNumberPhase();
         if (phaseData[phase].listactionOverride.actionInOverride.Length == 0)
         {

@@ -63,8 +63,9 @@ public class BossTests : GameTest
         Assert.False(boss.CheckChangePhase());
         boss.currentHP = 1000;
         Assert.Equal(2, boss.GetNumberPhase());
+        boss.Restart();
+        Assert.Equal(0, boss.GetNumberPhase());
         boss.phaseData[1].hpPercent = 40;
-        boss.phase = 0;
         boss.currentHP = 350;
         Assert.Equal(1, boss.GetNumberPhase());
     }
@@ -93,11 +94,16 @@ public class BossTests : GameTest
     public void OnlyTheDashThatCompletesTheOverrideCountResumesThePath(bool extraOverride, bool resumes)
     {
         boss.currentHP = 500;
+        boss.StartBossAction();
+        Host.Run(0.5f);
         if (extraOverride)
         {
             boss.OverrideSkill1("Center");
         }
-        boss.StartBossAction();
+        else
+        {
+            boss.StartBossAction();
+        }
         Host.Run(5f);
         string end = boss.transform.position.ToString();
         Host.Run(0.5f);
