@@ -20,10 +20,7 @@ namespace GameSDK.CrossPromotion.Demo
                 item.gameObject.SetActive(false);
             }
 
-            CrossPromotion.onReady += delegate
-            {
-                StartCoroutine(ShowAd(delay));
-            };
+            CrossPromotion.onReady += OnReady;
 
             CrossPromotion.onLoadOfflineDataComplete += delegate (LoadDataStatus x)
             {
@@ -37,6 +34,16 @@ namespace GameSDK.CrossPromotion.Demo
 
             // Handlers are attached before Run so events raised during it are not missed.
             CrossPromotion.Run(true);
+        }
+
+        void OnReady()
+        {
+            StartCoroutine(ShowAd(delay));
+        }
+
+        void OnDestroy()
+        {
+            CrossPromotion.onReady -= OnReady;
         }
 
         IEnumerator ShowAd(float waitTime)
