@@ -80,15 +80,15 @@ public class BossActionChange : BossAction
     public ActionInOverride GetActionInOverride(string actionName)
     {
         int phase = GetNumberPhase();
-        int temp = 0;
+        int index = 0;
         for (int i = 0; i < phaseData[phase].listactionOverride.actionInOverride.Length; i++)
         {
             if (phaseData[phase].listactionOverride.actionInOverride[i].actionOverrideName.Equals(actionName))
             {
-                temp = i;
+                index = i;
             }
         }
-        return phaseData[phase].listactionOverride.actionInOverride[temp];
+        return phaseData[phase].listactionOverride.actionInOverride[index];
     }
     /// <summary>
     /// Same lookup over the normal action list; it also refreshes the phase field as a side effect.
@@ -96,15 +96,15 @@ public class BossActionChange : BossAction
     public ActionInPhase GetActionInPhase(string actionName)
     {
         GetNumberPhase();
-        int temp = 0;
+        int index = 0;
         for (int i = 0; i < phaseData[phase].listActionInPhase.Length; i++)
         {
             if (phaseData[phase].listActionInPhase[i].actionName.Equals(actionName))
             {
-                temp = i;
+                index = i;
             }
         }
-        return phaseData[phase].listActionInPhase[temp];
+        return phaseData[phase].listActionInPhase[index];
     }
     private void Update()
     {
@@ -210,11 +210,11 @@ public class BossActionChange : BossAction
             foreach (BulletData bullet in action.bulletData)
             {
                 // Every child of the bulletInfo object is expected to carry a UbhShotCtrl.
-                UbhShotCtrl[] a = new UbhShotCtrl[bullet.bulletInfo.gameObject.transform.childCount];
-                for (int j = 0; j < a.Length; j++)
+                UbhShotCtrl[] guns = new UbhShotCtrl[bullet.bulletInfo.gameObject.transform.childCount];
+                for (int j = 0; j < guns.Length; j++)
                 {
-                    a[j] = bullet.bulletInfo.gameObject.transform.GetChild(j).GetComponent<UbhShotCtrl>();
-                    a[j].StartShotRoutine();
+                    guns[j] = bullet.bulletInfo.gameObject.transform.GetChild(j).GetComponent<UbhShotCtrl>();
+                    guns[j].StartShotRoutine();
                     yield return new WaitForSeconds(0.2f);
                 }
             }
@@ -246,11 +246,11 @@ public class BossActionChange : BossAction
             }
             foreach (BulletData bullet in action.bulletData)
             {
-                UbhShotCtrl[] a = new UbhShotCtrl[bullet.bulletInfo.gameObject.transform.childCount];
-                for (int j = 0; j < a.Length; j++)
+                UbhShotCtrl[] guns = new UbhShotCtrl[bullet.bulletInfo.gameObject.transform.childCount];
+                for (int j = 0; j < guns.Length; j++)
                 {
-                    a[j] = bullet.bulletInfo.gameObject.transform.GetChild(j).GetComponent<UbhShotCtrl>();
-                    a[j].StartShotRoutine();
+                    guns[j] = bullet.bulletInfo.gameObject.transform.GetChild(j).GetComponent<UbhShotCtrl>();
+                    guns[j].StartShotRoutine();
                 }
             }
             foreach (ParticleSystem particle in effGun2Phase2)

@@ -109,8 +109,8 @@ public class BossTestCollision : EnemyCollisionBase
         base.Pool_EffectDie();
         if (Singleton<EffectList>.Instance.bossDie != null)
         {
-            Transform go = PoolManager.Pools["ExplosionPool"].Spawn(Singleton<EffectList>.Instance.bossDie, transform.position, Quaternion.identity);
-            go.GetComponent<ParticleSystem>().Play(true);
+            Transform tranExplosion = PoolManager.Pools["ExplosionPool"].Spawn(Singleton<EffectList>.Instance.bossDie, transform.position, Quaternion.identity);
+            tranExplosion.GetComponent<ParticleSystem>().Play(true);
         }
     }
 }

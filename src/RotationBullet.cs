@@ -3,12 +3,12 @@ using SkyGameKit;
 
 public class RotationBullet : MonoBehaviour
 {
-	private Quaternion startTranform;
+	private Quaternion startRotation;
 	public Transform bulletChild;
 
 	void OnEnable()
 	{
-		startTranform = this.gameObject.transform.rotation;
+		startRotation = this.gameObject.transform.rotation;
 
 		if (bulletChild == null) bulletChild = this.gameObject.transform.GetChild(0);
 	}
@@ -17,6 +17,6 @@ public class RotationBullet : MonoBehaviour
 	{
 		// Each frame, sets the child's world rotation to the start rotation with z negated. For a
 		// pure z turn, that is its inverse.
-		bulletChild.rotation = new Quaternion(startTranform.x, startTranform.y, -startTranform.z, startTranform.w);
+		bulletChild.rotation = new Quaternion(startRotation.x, startRotation.y, -startRotation.z, startRotation.w);
 	}
 }
