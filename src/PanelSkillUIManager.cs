@@ -52,7 +52,7 @@ public class PanelSkillUIManager : MonoBehaviour
 
 	private WingTypeEnum wingType;
 
-	private PanelSkillUIManager.ShowType showType;
+	private ShowType showType;
 
 	/// <summary>
 	/// Must be called before any tap handler so aircraftType and showType are set.
@@ -60,22 +60,21 @@ public class PanelSkillUIManager : MonoBehaviour
 	public void LoadSkills(AircraftTypeEnum aircraftType)
 	{
 		this.aircraftType = aircraftType;
-		int num = (int)aircraftType;
-		this.showType = PanelSkillUIManager.ShowType.Aircraft;
+		int aircraftId = (int)aircraftType;
+		this.showType = ShowType.Aircraft;
 		// The sheet value is appended to "Skill" to form the atlas sprite name, so sprites must
 		// exist under that prefix for each skill value.
-		this.sRankC.spriteName = "Skill" + AircraftSheet.Get(num).skill_rank_c;
-		this.sRankB.spriteName = "Skill" + AircraftSheet.Get(num).skill_rank_b;
-		this.sRankA.spriteName = "Skill" + AircraftSheet.Get(num).skill_rank_a;
-		this.sRankS.spriteName = "Skill" + AircraftSheet.Get(num).skill_rank_s;
-		this.sRankSS.spriteName = "Skill" + AircraftSheet.Get(num).skill_rank_ss;
-		this.sRankSSS.spriteName = "Skill" + AircraftSheet.Get(num).skill_rank_sss;
+		this.sRankC.spriteName = "Skill" + AircraftSheet.Get(aircraftId).skill_rank_c;
+		this.sRankB.spriteName = "Skill" + AircraftSheet.Get(aircraftId).skill_rank_b;
+		this.sRankA.spriteName = "Skill" + AircraftSheet.Get(aircraftId).skill_rank_a;
+		this.sRankS.spriteName = "Skill" + AircraftSheet.Get(aircraftId).skill_rank_s;
+		this.sRankSS.spriteName = "Skill" + AircraftSheet.Get(aircraftId).skill_rank_ss;
+		this.sRankSSS.spriteName = "Skill" + AircraftSheet.Get(aircraftId).skill_rank_sss;
 		// The rank cast to int is used as a count of unlocked slots, so the order C, B, A, S, SS,
 		// SSS must match skillMasks indices 0 to 5.
 		int spaceShipRank = (int)CacheGame.GetSpaceShipRank(aircraftType);
 		int i = 0;
-		int num2 = this.skillMasks.Length;
-		while (i < num2)
+		while (i < this.skillMasks.Length)
 		{
 			// A slot is masked when its index is at or above the owned rank, so rank 0 masks all
 			// six and rank 3 masks indices 3 to 5; the i < 6 bound leaves any mask beyond the
@@ -97,7 +96,7 @@ public class PanelSkillUIManager : MonoBehaviour
 		// showType decides which sheet and enum are read; it is set only by the LoadSkills
 		// overloads, so a tap before any LoadSkills call reads the Aircraft branch with the
 		// default enum value.
-		if (this.showType == PanelSkillUIManager.ShowType.Aircraft)
+		if (this.showType == ShowType.Aircraft)
 		{
 			this.lSkillName.text = HangarValue.SkillNames(AircraftSheet.Get((int)this.aircraftType).skill_rank_c);
 			this.lDes.text = SkillInfoDescription.GetAircraftSkillDes(this.aircraftType, Rank.C);
@@ -118,7 +117,7 @@ public class PanelSkillUIManager : MonoBehaviour
 		this.sActiveIcon.spriteName = this.skillSprites[1].spriteName;
 		this.circleAround.transform.position = new Vector2(this.sActiveIcon.transform.position.x, this.circleAround.transform.position.y);
 		this.lRankInfo.text = I2.Loc.ScriptLocalization.rank_b;
-		if (this.showType == PanelSkillUIManager.ShowType.Aircraft)
+		if (this.showType == ShowType.Aircraft)
 		{
 			this.lSkillName.text = HangarValue.SkillNames(AircraftSheet.Get((int)this.aircraftType).skill_rank_b);
 			this.lDes.text = SkillInfoDescription.GetAircraftSkillDes(this.aircraftType, Rank.B);
@@ -137,7 +136,7 @@ public class PanelSkillUIManager : MonoBehaviour
 		this.sActiveIcon.spriteName = this.skillSprites[2].spriteName;
 		this.circleAround.transform.position = new Vector2(this.sActiveIcon.transform.position.x, this.circleAround.transform.position.y);
 		this.lRankInfo.text = I2.Loc.ScriptLocalization.rank_a;
-		if (this.showType == PanelSkillUIManager.ShowType.Aircraft)
+		if (this.showType == ShowType.Aircraft)
 		{
 			this.lSkillName.text = HangarValue.SkillNames(AircraftSheet.Get((int)this.aircraftType).skill_rank_a);
 			this.lDes.text = SkillInfoDescription.GetAircraftSkillDes(this.aircraftType, Rank.A);
@@ -156,7 +155,7 @@ public class PanelSkillUIManager : MonoBehaviour
 		this.sActiveIcon.spriteName = this.skillSprites[3].spriteName;
 		this.circleAround.transform.position = new Vector2(this.sActiveIcon.transform.position.x, this.circleAround.transform.position.y);
 		this.lRankInfo.text = I2.Loc.ScriptLocalization.rank_s;
-		if (this.showType == PanelSkillUIManager.ShowType.Aircraft)
+		if (this.showType == ShowType.Aircraft)
 		{
 			this.lSkillName.text = HangarValue.SkillNames(AircraftSheet.Get((int)this.aircraftType).skill_rank_s);
 			this.lDes.text = SkillInfoDescription.GetAircraftSkillDes(this.aircraftType, Rank.S);
@@ -175,7 +174,7 @@ public class PanelSkillUIManager : MonoBehaviour
 		this.sActiveIcon.spriteName = this.skillSprites[4].spriteName;
 		this.circleAround.transform.position = new Vector2(this.sActiveIcon.transform.position.x, this.circleAround.transform.position.y);
 		this.lRankInfo.text = I2.Loc.ScriptLocalization.rank_ss;
-		if (this.showType == PanelSkillUIManager.ShowType.Aircraft)
+		if (this.showType == ShowType.Aircraft)
 		{
 			this.lSkillName.text = HangarValue.SkillNames(AircraftSheet.Get((int)this.aircraftType).skill_rank_ss);
 			this.lDes.text = SkillInfoDescription.GetAircraftSkillDes(this.aircraftType, Rank.SS);
@@ -194,7 +193,7 @@ public class PanelSkillUIManager : MonoBehaviour
 		this.sActiveIcon.spriteName = this.skillSprites[5].spriteName;
 		this.circleAround.transform.position = new Vector2(this.sActiveIcon.transform.position.x, this.circleAround.transform.position.y);
 		this.lRankInfo.text = I2.Loc.ScriptLocalization.rank_sss;
-		if (this.showType == PanelSkillUIManager.ShowType.Aircraft)
+		if (this.showType == ShowType.Aircraft)
 		{
 			this.lSkillName.text = HangarValue.SkillNames(AircraftSheet.Get((int)this.aircraftType).skill_rank_sss);
 			this.lDes.text = SkillInfoDescription.GetAircraftSkillDes(this.aircraftType, Rank.SSS);
@@ -213,20 +212,19 @@ public class PanelSkillUIManager : MonoBehaviour
 	public void LoadSkills(WingTypeEnum wingType, UISprite sUpgradeIcon)
 	{
 		this.wingType = wingType;
-		int num = (int)wingType;
-		this.showType = PanelSkillUIManager.ShowType.Wing;
+		int wingId = (int)wingType;
+		this.showType = ShowType.Wing;
 		// Uses the same "Skill" prefix as the aircraft overload so both paths share one set of
 		// sprites.
-		this.sRankC.spriteName = "Skill" + WingSheet.Get(num).skill_rank_c;
-		this.sRankB.spriteName = "Skill" + WingSheet.Get(num).skill_rank_b;
-		this.sRankA.spriteName = "Skill" + WingSheet.Get(num).skill_rank_a;
-		this.sRankS.spriteName = "Skill" + WingSheet.Get(num).skill_rank_s;
-		this.sRankSS.spriteName = "Skill" + WingSheet.Get(num).skill_rank_ss;
-		this.sRankSSS.spriteName = "Skill" + WingSheet.Get(num).skill_rank_sss;
+		this.sRankC.spriteName = "Skill" + WingSheet.Get(wingId).skill_rank_c;
+		this.sRankB.spriteName = "Skill" + WingSheet.Get(wingId).skill_rank_b;
+		this.sRankA.spriteName = "Skill" + WingSheet.Get(wingId).skill_rank_a;
+		this.sRankS.spriteName = "Skill" + WingSheet.Get(wingId).skill_rank_s;
+		this.sRankSS.spriteName = "Skill" + WingSheet.Get(wingId).skill_rank_ss;
+		this.sRankSSS.spriteName = "Skill" + WingSheet.Get(wingId).skill_rank_sss;
 		int wingRank = (int)CacheGame.GetWingRank(wingType);
 		int i = 0;
-		int num2 = this.skillMasks.Length;
-		while (i < num2)
+		while (i < this.skillMasks.Length)
 		{
 			// Same masking rule as the aircraft overload, counted from the wing rank.
 			this.skillMasks[i].gameObject.SetActive(i >= wingRank && i < 6);

@@ -37,7 +37,7 @@ public class PopupPlaneXmas : MonoBehaviour
         ChangeButtonPurchase();
 
         if (IAPManager.GetProductLocalizedData("inapp_plane_noel") != null)
-            lPrice_Plane5Noel.text = (string)"" + IAPManager.GetProductLocalizedData("inapp_plane_noel").localizedPriceString;
+            lPrice_Plane5Noel.text = "" + IAPManager.GetProductLocalizedData("inapp_plane_noel").localizedPriceString;
     }
 
     void ChangeButtonPurchase()

@@ -16,7 +16,6 @@ public class ShieldCollision : MonoBehaviour
 	/// </summary>
 	public CounterBugShieldControl enemyObj;
 
-	private static Dictionary<string, int> ano;
 	#endregion
 
 	#region Unity Methods

@@ -75,8 +75,6 @@ public class SnakeSphereControl : EnemyAction2017
     /// </summary>
 	public void MoveTail()
 	{
-		float speed = this.speed;
-
 		for (int i = 1; i < tails.Count; i++)
 		{
 			Transform curTrans = tails[i].transform;
@@ -84,7 +82,6 @@ public class SnakeSphereControl : EnemyAction2017
 
 			float distance = Vector3.Distance(prevTrans.position, curTrans.position);
 			float space = spaceTail;
-			float spaceHead = spaceTail;
 
 			Vector3 newpos = prevTrans.position;
 			// Keeps every segment at the head's depth.
@@ -97,7 +94,6 @@ public class SnakeSphereControl : EnemyAction2017
 			if (i == 1)
 			{
 				space += 0.20f;
-				spaceHead += 0.20f;
 			}
 
 			// While the head is paused, segments stop at spaceTail (first segment plus 2.7). While
