@@ -109,7 +109,7 @@ public class PopupUnlockEvolveReward : MonoBehaviour
         }
 
         if (!ZaltebexCacheGame.IsWinterRewardClaimed(2) &&
-            (int) CacheGame.GetSpaceShipRank(AircraftTypeEnum.IceShard) >= 4)
+            CacheGame.GetSpaceShipRank(AircraftTypeEnum.IceShard) >= Rank.S)
         {
             sGlows[1].SetActive(true);
         }
@@ -119,7 +119,7 @@ public class PopupUnlockEvolveReward : MonoBehaviour
         }
 
         if (!ZaltebexCacheGame.IsWinterRewardClaimed(3) &&
-            (int) CacheGame.GetSpaceShipRank(AircraftTypeEnum.IceShard) >= 5)
+            CacheGame.GetSpaceShipRank(AircraftTypeEnum.IceShard) >= Rank.SS)
         {
             sGlows[2].SetActive(true);
         }
@@ -129,7 +129,7 @@ public class PopupUnlockEvolveReward : MonoBehaviour
         }
 
         if (!ZaltebexCacheGame.IsWinterRewardClaimed(4) &&
-            (int) CacheGame.GetSpaceShipRank(AircraftTypeEnum.IceShard) >= 6)
+            CacheGame.GetSpaceShipRank(AircraftTypeEnum.IceShard) >= Rank.SSS)
         {
             sGlows[3].SetActive(true);
         }
@@ -189,7 +189,7 @@ public class PopupUnlockEvolveReward : MonoBehaviour
             return;
         }
 
-        if ((int) CacheGame.GetSpaceShipRank(AircraftTypeEnum.IceShard) < 4)
+        if (CacheGame.GetSpaceShipRank(AircraftTypeEnum.IceShard) < Rank.S)
         {
             Singleton<PopupManagerDortalor>.Instance.ShowTextNotifiToast(ScriptLocalization.Notifi_Achi_PleaseComplete, false, 1.8f, 0.1f);
             return;
@@ -219,7 +219,7 @@ public class PopupUnlockEvolveReward : MonoBehaviour
             return;
         }
 
-        if ((int) CacheGame.GetSpaceShipRank(AircraftTypeEnum.IceShard) < 5)
+        if (CacheGame.GetSpaceShipRank(AircraftTypeEnum.IceShard) < Rank.SS)
         {
             Singleton<PopupManagerDortalor>.Instance.ShowTextNotifiToast(ScriptLocalization.Notifi_Achi_PleaseComplete, false, 1.8f, 0.1f);
             return;
@@ -254,7 +254,7 @@ public class PopupUnlockEvolveReward : MonoBehaviour
             return;
         }
 
-        if ((int) CacheGame.GetSpaceShipRank(AircraftTypeEnum.IceShard) < 6)
+        if (CacheGame.GetSpaceShipRank(AircraftTypeEnum.IceShard) < Rank.SSS)
         {
             Singleton<PopupManagerDortalor>.Instance.ShowTextNotifiToast(ScriptLocalization.Notifi_Achi_PleaseComplete, false, 1.8f, 0.1f);
             return;
